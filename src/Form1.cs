@@ -112,12 +112,15 @@ namespace FileSketcheR
         }
 
         /// <summary>
-        /// 編集中のセルと行を確定する
+        /// 編集中のセルと行を確定する(何も入力していない新しい行は追加しない)
         /// </summary>
         private void EndEdit()
         {
             dataGridView1.EndEdit();
-            this.BindingContext[dataSet1, "DataTable1"].EndCurrentEdit();
+            if (dataGridView1.IsCurrentRowDirty)
+            {
+                this.BindingContext[dataSet1, "DataTable1"].EndCurrentEdit();
+            }
         }
         #endregion
 
