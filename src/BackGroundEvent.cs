@@ -562,8 +562,8 @@ namespace FileSketcheR
                             if (!zipBackupFlag)
                             {
                                 // When no source is newer than the existing archive and ZipSetting
-                                // is not 0, the list is emptied. This happens before the preview
-                                // shows it and before Backup2 reads it.
+                                // is not 0, the list is emptied before the preview shows it, and
+                                // Backup2 is skipped below.
                                 backupList.Clear();
                             }
                             PreviewList PreviewListform_kind4 = new PreviewList(backupList, null, "ZIP圧縮");
@@ -601,7 +601,11 @@ namespace FileSketcheR
                 {
                     //Kind 4
                     case "ZIP圧縮":
-                        BackupErrorList.AddRange(Backup2());
+                        //新しいファイルが無ければアーカイブはそのまま残す
+                        if (zipBackupFlag)
+                        {
+                            BackupErrorList.AddRange(Backup2());
+                        }
                         break;
 
                     default:
@@ -923,7 +927,8 @@ namespace FileSketcheR
                         excludeFiles.Sort();
 
                         info.FromTime = File.GetLastWriteTime(info.FromPath);
-                        info.ToTime = File.GetLastWriteTime(info.ToPath);
+                        //ソートで先頭に来た最新の世代ファイルと比べる
+                        info.ToTime = File.GetLastWriteTime(((Grepinfo)excludeFiles[0]).VersionFile);
                         if (Math.Abs((info.FromTime - info.ToTime).TotalSeconds) >= 2)
                         {
                             info.BackupFlag = 2;

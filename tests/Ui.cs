@@ -14,18 +14,20 @@ namespace FileSketcheR.Tests
     public abstract class Ui : IDisposable
     {
         protected readonly string dir = Path.Combine(Path.GetTempPath(), "fs-test-" + Guid.NewGuid().ToString("N"));
+        protected readonly string logPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "FileSketcheR", "Log.txt");
         protected readonly Form1 form1;
 
         protected Ui()
         {
             Directory.CreateDirectory(dir);
-            // The backup's worker reports back through this thread's context, as in Application.Run.
+            // The backup's worker reports back through this thread's context, as under Application.Run.
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             Properties.Settings.Default.Log = 2;
             Properties.Settings.Default.ZipSetting = 0;
             Properties.Settings.Default.HistoryNum = 10;
             form1 = new Form1();
             form1.Show();
+            File.Delete(logPath);
         }
 
         public void Dispose()
@@ -43,15 +45,30 @@ namespace FileSketcheR.Tests
             return Path.Combine(dir, Path.Combine(parts)).Replace('/', '\\');
         }
 
-        protected string Unix(string winPath)
+        protected static string Unix(string winPath)
         {
             return winPath.Replace('\\', '/');
         }
 
-        protected void Write(string winPath, string text)
+        protected static void Write(string winPath, string text)
         {
             Directory.CreateDirectory(Path.GetDirectoryName(Unix(winPath)));
             File.WriteAllText(Unix(winPath), text);
+        }
+
+        protected static string Read(string winPath)
+        {
+            return File.ReadAllText(Unix(winPath));
+        }
+
+        protected static bool Exists(string winPath)
+        {
+            return File.Exists(Unix(winPath)) || Directory.Exists(Unix(winPath));
+        }
+
+        protected string Log()
+        {
+            return File.ReadAllText(logPath, System.Text.Encoding.GetEncoding("shift_jis"));
         }
 
         /// <summary>Adds an item to the main window's list with the grid's defaults, preview and result windows off.</summary>
@@ -71,10 +88,42 @@ namespace FileSketcheR.Tests
         /// <summary>Runs one item in its own window owned by the main window, and waits for the end.</summary>
         protected BackGroundEvent Run(DataSet1.DataTable1Row row)
         {
+            return Wait(Start(row));
+        }
+
+        protected BackGroundEvent Start(DataSet1.DataTable1Row row)
+        {
             BackGroundEvent backup = new BackGroundEvent(row);
             backup.Show(form1);
+            return backup;
+        }
+
+        protected static BackGroundEvent Wait(BackGroundEvent backup)
+        {
             WaitFor(() => backup.IsDisposed);
             return backup;
+        }
+
+        /// <summary>Waits for the preview of a running backup and answers it with its OK or キャンセル button.</summary>
+        protected static PreviewList AnswerPreview(bool ok)
+        {
+            PreviewList preview = null;
+            WaitFor(() => (preview = Open<PreviewList>()) != null);
+            Button button = (Button)(ok ? preview.AcceptButton : preview.CancelButton);
+            preview.Invoke(new MethodInvoker(button.PerformClick));
+            return preview;
+        }
+
+        protected static T Open<T>() where T : Form
+        {
+            foreach (Form form in Application.OpenForms)
+            {
+                if (form.GetType() == typeof(T))
+                {
+                    return (T)form;
+                }
+            }
+            return null;
         }
 
         protected static void WaitFor(Func<bool> condition, int seconds = 30)
@@ -86,6 +135,15 @@ namespace FileSketcheR.Tests
                 Application.DoEvents();
                 Thread.Sleep(10);
             }
+        }
+
+        /// <summary>
+        /// Clicks a window's button through its Click event. Mono disables every window while a dialog
+        /// is open, where PerformClick does nothing.
+        /// </summary>
+        protected static void Click(Form form, string button)
+        {
+            typeof(Button).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Field<Button>(form, button), new object[] { EventArgs.Empty });
         }
 
         protected static T Field<T>(object owner, string name)
