@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Net;
+using System.Net.Sockets;
+using System.Text;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -45,6 +47,111 @@ namespace FileSketcheR.Tests
             {
                 Assert.Equal(saved[i], loaded[i]);
             }
+        }
+
+        [Fact]
+        public void RunButtonBacksUpTheSelectedItem()
+        {
+            Write(Win("src", "a.txt"), "a");
+            Item("通常", Win("src"), Win("dst"));
+            DataGridView grid = Field<DataGridView>(form1, "dataGridView1");
+            grid.CurrentCell = grid.Rows[0].Cells["バックアップ元"];
+            Click(form1, "button1");
+            WaitFor(() => Open<BackGroundEvent>() == null && Exists(Win("dst", "a.txt")));
+            Assert.Contains("State         : SUCCESS", Log());
+        }
+
+        [Fact]
+        public void CancelAllEndsRunningBackupsAsCanceled()
+        {
+            Write(Win("src", "a.txt"), "a");
+            DataSet1.DataTable1Row row = Item("通常", Win("src"), Win("dst"));
+            row.プレビュー = true;
+            BackGroundEvent backup = Start(row);
+            WaitFor(() => Open<PreviewList>() != null);
+            Click(form1, "button2");
+            AnswerPreview(true);
+            Wait(backup);
+            Assert.False(Exists(Win("dst", "a.txt")));
+            Assert.Contains("State         : CANCELED", Log());
+            Assert.False(BackGroundEvent.allCanceller);
+        }
+
+        [Fact]
+        public void UpdateWindowIsForANewerVersionOnly()
+        {
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            string url = "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port + "/";
+            free.Stop();
+            string served = null;
+            HttpListener server = new HttpListener();
+            server.Prefixes.Add(url);
+            server.Start();
+            new Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        HttpListenerContext context = server.GetContext();
+                        byte[] body = Encoding.ASCII.GetBytes(served);
+                        context.Response.OutputStream.Write(body, 0, body.Length);
+                        context.Response.Close();
+                    }
+                }
+                catch (Exception)
+                {
+                }
+            }) { IsBackground = true }.Start();
+            Properties.Settings.Default.UpdateUrl = url + "version.txt";
+
+            served = "99.0.0\n";
+            Assert.Equal(0, new Update().updateState);
+            served = ((AssemblyInformationalVersionAttribute)Attribute.GetCustomAttribute(typeof(Form1).Assembly, typeof(AssemblyInformationalVersionAttribute))).InformationalVersion;
+            Assert.Equal(1, new Update().updateState);
+            server.Stop();
+            Assert.Equal(2, new Update().updateState);
+        }
+
+        [Fact]
+        public void DueAutoBackupRunsSilentlyAndMovesItsNextTime()
+        {
+            Write(Win("src", "a.txt"), "a");
+            DataSet1.DataTable1Row row = Item("通常", Win("src"), Win("dst"));
+            row.プレビュー = true;
+            row.結果画面 = true;
+            row.自動バックアップ単位 = "分";
+            row.自動バックアップ時刻 = DateTime.Now.AddHours(-1);
+            row.自動バックアップ = true;
+            Assert.InRange(row.自動バックアップ次回, DateTime.Now, DateTime.Now.AddMinutes(1));
+
+            // As a saved item whose time came while the program was closed.
+            row.自動バックアップ次回 = DateTime.Now.AddMinutes(-5);
+            WaitFor(() => Open<BackGroundEvent>() == null && Exists(Win("dst", "a.txt")));
+            Assert.InRange(row.自動バックアップ次回, DateTime.Now, DateTime.Now.AddMinutes(1));
+            Assert.Null(Open<Result2>());
+        }
+
+        [Fact]
+        public void ScheduleRunsFromItsTimeEveryIntervalOfItsUnit()
+        {
+            DateTime start = new DateTime(2026, 1, 1, 9, 0, 0);
+            Assert.Equal(start, Form1.NextBackupTime(start, 1, "日", start.AddMinutes(-1)));
+            Assert.Equal(start.AddMinutes(15), Form1.NextBackupTime(start, 5, "分", start.AddMinutes(12)));
+            Assert.Equal(start.AddHours(3), Form1.NextBackupTime(start, 3, "時間", start));
+            Assert.Equal(start.AddDays(3), Form1.NextBackupTime(start, 1, "日", start.AddDays(2).AddHours(1)));
+
+            // An interval below 1 has no schedule: the item is never run and its next time stays.
+            Write(Win("src", "a.txt"), "a");
+            DataSet1.DataTable1Row row = Item("通常", Win("src"), Win("dst"));
+            row.自動バックアップ間隔 = 0;
+            row.自動バックアップ = true;
+            Assert.Equal(new DateTime(2000, 1, 1), row.自動バックアップ次回);
+            DateTime end = DateTime.Now.AddSeconds(1.5);
+            WaitFor(() => DateTime.Now > end);
+            Assert.Null(Open<BackGroundEvent>());
+            Assert.Equal(new DateTime(2000, 1, 1), row.自動バックアップ次回);
         }
     }
 }
