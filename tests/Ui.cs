@@ -13,6 +13,12 @@ namespace FileSketcheR.Tests
     /// </summary>
     public abstract class Ui : IDisposable
     {
+        static Ui()
+        {
+            // The log and the settings go to a folder of the tests' own, not the user's.
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Path.GetTempPath(), "fs-test-data"));
+        }
+
         protected readonly string dir = Path.Combine(Path.GetTempPath(), "fs-test-" + Guid.NewGuid().ToString("N"));
         protected readonly string logPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "FileSketcheR", "Log.txt");
         protected readonly Form1 form1;
