@@ -101,8 +101,6 @@ namespace FileSketcheR
             this.dataGridView1.RowTemplate.Height = 21;
             this.dataGridView1.Size = new System.Drawing.Size(760, 386);
             this.dataGridView1.TabIndex = 2;
-            this.dataGridView1.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.dataGridView1_CellFormatting);
-            this.dataGridView1.CellParsing += new System.Windows.Forms.DataGridViewCellParsingEventHandler(this.dataGridView1_CellParsing);
             this.dataGridView1.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.dataGridView1_DataError);
             // 
             // アイテム名Column
@@ -205,6 +203,7 @@ namespace FileSketcheR
             // 
             // 除外パスColumn
             // 
+            this.除外パスColumn.CellTemplate = new FileSketcheR.StringCollectionCell();
             this.除外パスColumn.DataPropertyName = "除外パス";
             this.除外パスColumn.HeaderText = "除外パス";
             this.除外パスColumn.Name = "除外パス";
@@ -212,6 +211,7 @@ namespace FileSketcheR
             // 
             // 履歴Column
             // 
+            this.履歴Column.CellTemplate = new FileSketcheR.StringCollectionCell();
             this.履歴Column.DataPropertyName = "履歴";
             this.履歴Column.HeaderText = "履歴";
             this.履歴Column.Name = "履歴";

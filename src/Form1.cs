@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Specialized;
+using System.ComponentModel;
 using System.Data;
 using System.IO;
 using System.Security.Cryptography;
@@ -46,41 +47,6 @@ namespace FileSketcheR
                 return;
             }
             dataGridView1.Refresh();
-        }
-
-        /// <summary>
-        /// 除外パスはセミコロン区切り、履歴はカンマ区切りで表示する
-        /// </summary>
-        private void dataGridView1_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
-        {
-            StringCollection list = e.Value as StringCollection;
-            if (list != null)
-            {
-                string[] items = new string[list.Count];
-                list.CopyTo(items, 0);
-                e.Value = string.Join(dataGridView1.Columns[e.ColumnIndex].Name == "除外パス" ? ";" : ", ", items);
-                e.FormattingApplied = true;
-            }
-        }
-
-        /// <summary>
-        /// 除外パスに入力されたセミコロン区切りのワイルドカードをリストにする
-        /// </summary>
-        private void dataGridView1_CellParsing(object sender, DataGridViewCellParsingEventArgs e)
-        {
-            if (dataGridView1.Columns[e.ColumnIndex].Name == "除外パス")
-            {
-                StringCollection list = new StringCollection();
-                foreach (string pattern in Convert.ToString(e.Value).Split(';'))
-                {
-                    if (pattern.Trim() != "")
-                    {
-                        list.Add(pattern.Trim());
-                    }
-                }
-                e.Value = list;
-                e.ParsingApplied = true;
-            }
         }
 
         /// <summary>
@@ -298,5 +264,36 @@ namespace FileSketcheR
             return aes;
         }
         #endregion
+    }
+
+    /// <summary>
+    /// 除外パスと履歴(StringCollection)のセル。セミコロン区切りで表示し、入力された文字列をリストに戻す
+    /// </summary>
+    public class StringCollectionCell : DataGridViewTextBoxCell
+    {
+        protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle, TypeConverter valueTypeConverter, TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
+        {
+            StringCollection list = value as StringCollection;
+            if (list == null)
+            {
+                return "";
+            }
+            string[] items = new string[list.Count];
+            list.CopyTo(items, 0);
+            return string.Join(";", items);
+        }
+
+        public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+        {
+            StringCollection list = new StringCollection();
+            foreach (string pattern in Convert.ToString(formattedValue).Split(';'))
+            {
+                if (pattern.Trim() != "")
+                {
+                    list.Add(pattern.Trim());
+                }
+            }
+            return list;
+        }
     }
 }

@@ -73,6 +73,7 @@ namespace FileSketcheR
             this.Name = "Update";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "アップデート - FileSketcheR";
+            this.TopMost = true;
             this.ResumeLayout(false);
             this.PerformLayout();
         }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -53,12 +54,19 @@ namespace FileSketcheR.Tests
         public void RunButtonBacksUpTheSelectedItem()
         {
             Write(Win("src", "a.txt"), "a");
-            Item("通常", Win("src"), Win("dst"));
+            Write(Win("src", "b.tmp"), "b");
+            Write(Win("src", "c.log"), "c");
+            DataSet1.DataTable1Row row = Item("通常", Win("src"), Win("dst"));
             DataGridView grid = Field<DataGridView>(form1, "dataGridView1");
-            grid.CurrentCell = grid.Rows[0].Cells["バックアップ元"];
+            grid.CurrentCell = grid.Rows[0].Cells["除外パス"];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = "*.tmp; *.log";
             Click(form1, "button1");
             WaitFor(() => Open<BackGroundEvent>() == null && Exists(Win("dst", "a.txt")));
-            Assert.Contains("State         : SUCCESS", Log());
+            Assert.Equal(new[] { "*.tmp", "*.log" }, row.除外パス.Cast<string>().ToArray());
+            Assert.Equal("*.tmp;*.log", grid.Rows[0].Cells["除外パス"].FormattedValue);
+            Assert.False(Exists(Win("dst", "b.tmp")));
+            Assert.False(Exists(Win("dst", "c.log")));
         }
 
         [Fact]
