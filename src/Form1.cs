@@ -78,14 +78,29 @@ namespace FileSketcheR
         }
 
         /// <summary>
-        /// 編集中のセルと行を確定する(何も入力していない新しい行は追加しない)
+        /// 編集中のセルと行を確定する
         /// </summary>
         private void EndEdit()
         {
             dataGridView1.EndEdit();
-            if (dataGridView1.IsCurrentRowDirty)
+            this.BindingContext[dataSet1, "DataTable1"].EndCurrentEdit();
+        }
+
+        /// <summary>
+        /// 既定値のアイテムを追加して、その行を編集できるようにする
+        /// (一覧の新しい行は使わない。Monoではそこに入力した値が失われる)
+        /// </summary>
+        private void button3_Click(object sender, EventArgs e)
+        {
+            EndEdit();
+            DataRow row = dataSet1.DataTable1.NewRow();
+            dataSet1.DataTable1.Rows.Add(row);
+            foreach (DataGridViewRow gridRow in dataGridView1.Rows)
             {
-                this.BindingContext[dataSet1, "DataTable1"].EndCurrentEdit();
+                if (((DataRowView)gridRow.DataBoundItem).Row == row)
+                {
+                    dataGridView1.CurrentCell = gridRow.Cells[0];
+                }
             }
         }
         #endregion
@@ -97,7 +112,7 @@ namespace FileSketcheR
         private void button1_Click(object sender, EventArgs e)
         {
             EndEdit();
-            if (dataGridView1.CurrentRow != null && dataGridView1.CurrentRow.DataBoundItem is DataRowView)
+            if (dataGridView1.CurrentRow != null)
             {
                 StartBackup((DataSet1.DataTable1Row)((DataRowView)dataGridView1.CurrentRow.DataBoundItem).Row, false);
             }

@@ -51,22 +51,33 @@ namespace FileSketcheR.Tests
         }
 
         [Fact]
-        public void RunButtonBacksUpTheSelectedItem()
+        public void ItemAddedInTheGridRunsFromTheRunButton()
         {
             Write(Win("src", "a.txt"), "a");
             Write(Win("src", "b.tmp"), "b");
             Write(Win("src", "c.log"), "c");
-            DataSet1.DataTable1Row row = Item("通常", Win("src"), Win("dst"));
+            Click(form1, "button3");
             DataGridView grid = Field<DataGridView>(form1, "dataGridView1");
-            grid.CurrentCell = grid.Rows[0].Cells["除外パス"];
-            grid.BeginEdit(true);
-            grid.EditingControl.Text = "*.tmp; *.log";
+            Edit(grid, "バックアップ元", Win("src"));
+            Edit(grid, "バックアップ先", Win("dst"));
+            Edit(grid, "除外パス", "*.tmp; *.log");
             Click(form1, "button1");
+            AnswerPreview(true);
             WaitFor(() => Open<BackGroundEvent>() == null && Exists(Win("dst", "a.txt")));
+            DataSet1.DataTable1Row row = (DataSet1.DataTable1Row)form1.dataSet1.DataTable1.Rows[0];
             Assert.Equal(new[] { "*.tmp", "*.log" }, row.除外パス.Cast<string>().ToArray());
             Assert.Equal("*.tmp;*.log", grid.Rows[0].Cells["除外パス"].FormattedValue);
             Assert.False(Exists(Win("dst", "b.tmp")));
             Assert.False(Exists(Win("dst", "c.log")));
+            Assert.Equal(1, row.履歴.Count);
+        }
+
+        private static void Edit(DataGridView grid, string column, string text)
+        {
+            grid.CurrentCell = grid.CurrentRow.Cells[column];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = text;
+            grid.EndEdit();
         }
 
         [Fact]
