@@ -6,7 +6,7 @@ namespace FileSketcheR
 {
     /// <summary>
     /// バックアップ結果の画面。コピーや削除に失敗したパスを一覧で見せる
-    /// 呼び出し側がTextに改行入りの見出しを入れるので、それはタイトルバーでなくlabel1に表示する
+    /// 呼び出し側がTextに改行入りの見出しを入れるので、それはlabel1に表示し、タイトルバーには改行を除いて出す
     /// </summary>
     public class Result : Form
     {
@@ -40,6 +40,7 @@ namespace FileSketcheR
         private void Result_Load(object sender, EventArgs e)
         {
             label1.Text = this.Text;
+            this.Text = this.Text.Replace("\r\n", "");
         }
 
         private void InitializeComponent()
