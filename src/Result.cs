@@ -26,6 +26,7 @@ namespace FileSketcheR
             listBox1.Items.AddRange(deleteErrors.ToArray());
             listBox1.Visible = true;
             this.ClientSize = new System.Drawing.Size(484, 301);
+            listBox1.Height = button1.Top - listBox1.Top - 8;
         }
 
         /// <summary>
