@@ -1,7 +1,9 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using Timer = System.Windows.Forms.Timer;
 using Ionic.Zip;
 using Xunit;
 
@@ -123,10 +125,6 @@ namespace FileSketcheR.Tests
             Properties.Settings.Default.ZipSetting = 1;
 
             Run(row);
-            row.プレビュー = true;
-            BackGroundEvent backup = Start(row);
-            AnswerPreview(true);
-            Wait(backup);
             Assert.Equal(archiveTime, File.GetLastWriteTime(Unix(Win("dst", "src.zip"))));
             using (ZipFile zip = ZipFile.Read(Unix(Win("dst", "src.zip"))))
             {
@@ -218,16 +216,11 @@ namespace FileSketcheR.Tests
         [Fact]
         public void CancelButtonEndsTheRunAsCanceled()
         {
-            Write(Win("src", "a.txt"), "a");
-            DataSet1.DataTable1Row row = Item("通常", Win("src"), Win("dst"));
-            row.プレビュー = true;
-            BackGroundEvent backup = Start(row);
-            WaitFor(() => Open<PreviewList>() != null);
+            BackGroundEvent backup = Start(Item("通常", ManyFiles(), Win("dst")));
             Click(backup, "button1");
-            AnswerPreview(true);
             Wait(backup);
-            Assert.False(Exists(Win("dst", "a.txt")));
             Assert.Contains("State         : CANCELED", Log());
+            Assert.True(!Exists(Win("dst")) || Directory.GetFiles(Unix(Win("dst"))).Length < 2000);
         }
 
         [Fact]
@@ -257,13 +250,14 @@ namespace FileSketcheR.Tests
         [Fact]
         public void StatusShowsRunningBackupsUntilTheEnd()
         {
-            Write(Win("src", "a.txt"), "a");
-            DataSet1.DataTable1Row row = Item("通常", Win("src"), Win("dst"));
-            row.プレビュー = true;
-            BackGroundEvent backup = Start(row);
-            WaitFor(() => form1.toolStripStatusLabel2.Text == "1件のバックアップ中...");
+            BackGroundEvent backup = Start(Item("通常", ManyFiles(), Win("dst")));
+            WaitFor(() => BackGroundEvent.count == 1);
+            Timer timer = Field<Timer>(backup, "timer1");
+            Assert.True(timer.Enabled);
+            // The timer's next tick, without waiting the second for it.
+            typeof(Timer).GetMethod("OnTick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(timer, new object[] { EventArgs.Empty });
+            Assert.Equal("1件のバックアップ中...", form1.toolStripStatusLabel2.Text);
             Assert.Equal("FileSketcheR(1件のバックアップ中...)", form1.notifyIcon1.Text);
-            AnswerPreview(true);
             Wait(backup);
             Assert.Equal("準備完了", form1.toolStripStatusLabel2.Text);
             Assert.Equal("FileSketcheR", form1.notifyIcon1.Text);

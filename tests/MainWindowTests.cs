@@ -61,8 +61,8 @@ namespace FileSketcheR.Tests
             Edit(grid, "バックアップ元", Win("src"));
             Edit(grid, "バックアップ先", Win("dst"));
             Edit(grid, "除外パス", "*.tmp; *.log");
+            form1.dataSet1.DataTable1.Rows[0]["プレビュー"] = false;
             Click(form1, "button1");
-            AnswerPreview(true);
             WaitFor(() => Open<BackGroundEvent>() == null && Exists(Win("dst", "a.txt")));
             DataSet1.DataTable1Row row = (DataSet1.DataTable1Row)form1.dataSet1.DataTable1.Rows[0];
             Assert.Equal(new[] { "*.tmp", "*.log" }, row.除外パス.Cast<string>().ToArray());
@@ -83,15 +83,10 @@ namespace FileSketcheR.Tests
         [Fact]
         public void CancelAllEndsRunningBackupsAsCanceled()
         {
-            Write(Win("src", "a.txt"), "a");
-            DataSet1.DataTable1Row row = Item("通常", Win("src"), Win("dst"));
-            row.プレビュー = true;
-            BackGroundEvent backup = Start(row);
-            WaitFor(() => Open<PreviewList>() != null);
+            BackGroundEvent backup = Start(Item("通常", ManyFiles(), Win("dst")));
+            WaitFor(() => BackGroundEvent.count == 1);
             Click(form1, "button2");
-            AnswerPreview(true);
             Wait(backup);
-            Assert.False(Exists(Win("dst", "a.txt")));
             Assert.Contains("State         : CANCELED", Log());
             Assert.False(BackGroundEvent.allCanceller);
         }

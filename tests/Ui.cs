@@ -62,6 +62,16 @@ namespace FileSketcheR.Tests
             File.WriteAllText(Unix(winPath), text);
         }
 
+        /// <summary>A source folder of 2000 files, whose run lasts long enough to be cancelled.</summary>
+        protected string ManyFiles()
+        {
+            for (int i = 0; i < 2000; i++)
+            {
+                Write(Win("many", i + ".txt"), "x");
+            }
+            return Win("many");
+        }
+
         protected static string Read(string winPath)
         {
             return File.ReadAllText(Unix(winPath));
@@ -110,11 +120,20 @@ namespace FileSketcheR.Tests
             return backup;
         }
 
-        /// <summary>Waits for the preview of a running backup and answers it with its OK or キャンセル button.</summary>
+        /// <summary>
+        /// Waits for the preview of a running backup and answers it with its OK or キャンセル button.
+        /// The preview is drawn on the backup's thread, so this thread stops drawing while it is open:
+        /// libgdiplus crashes when two threads draw at once.
+        /// </summary>
         protected static PreviewList AnswerPreview(bool ok)
         {
             PreviewList preview = null;
-            WaitFor(() => (preview = Open<PreviewList>()) != null);
+            DateTime end = DateTime.Now.AddSeconds(30);
+            while ((preview = Open<PreviewList>()) == null)
+            {
+                Assert.True(DateTime.Now < end, "timed out");
+                Thread.Sleep(10);
+            }
             Button button = (Button)(ok ? preview.AcceptButton : preview.CancelButton);
             preview.Invoke(new MethodInvoker(button.PerformClick));
             return preview;
