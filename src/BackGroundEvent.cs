@@ -31,8 +31,8 @@ namespace FileSketcheR
             DisplayRequired = 0x00000002,
             /// <summary>
             /// With Continuous, a state lasts until the next call on the same thread. Load adds
-            /// SystemRequired to keep the machine from idle sleep, and RunWorkerCompleted resets to
-            /// Continuous alone. Both handlers run on the UI thread.
+            /// SystemRequired to keep the machine from idle sleep, and RunWorkerCompleted of the last
+            /// running backup resets to Continuous alone. Both handlers run on the UI thread.
             /// </summary>
             Continuous = 0x80000000
         }
@@ -380,7 +380,7 @@ namespace FileSketcheR
             startingTime = System.DateTime.Now.ToString();
 
             //バックアップ数を加算して
-            count++;
+            System.Threading.Interlocked.Increment(ref count);
 
             //ZIP圧縮 : 常にすべてを圧縮のみ- 0
             if (Properties.Settings.Default.ZipSetting == 0)
@@ -1369,6 +1369,12 @@ namespace FileSketcheR
                     //プログレスバーを変更
                     backgroundWorker1.ReportProgress(((i + 1) * 100 / (MirroringList.Count)), info.Path);
 
+                    //親フォルダと一緒に削除済みのフォルダは失敗にしない
+                    if (info.fileORfolder == "folder" && !Directory.Exists(info.Path))
+                    {
+                        continue;
+                    }
+
                     //もし読み取り専用だったら解除する
                     if ((File.GetAttributes(info.Path) & FileAttributes.ReadOnly) == FileAttributes.ReadOnly)
                     {
@@ -1606,12 +1612,15 @@ namespace FileSketcheR
             Form1.Form1Instance.notifyIcon1.Text = "FileSketcheR";
             Form1.Form1Instance.toolStripStatusLabel2.Text = "準備完了";
 
-            //スリープを有効に戻す
-            SetThreadExecutionState(ExecutionState.Continuous);
+            //最後のバックアップが終わったらスリープを有効に戻す
+            if (count == 1)
+            {
+                SetThreadExecutionState(ExecutionState.Continuous);
+            }
             Form1.Form1Instance.RefreshAll();
 
             //すべてのバックアップが終わり、キャンセルでなければ終了オプションを実行
-            if (--count == 0 && stateFlag != 2)
+            if (System.Threading.Interlocked.Decrement(ref count) == 0 && stateFlag != 2)
             {
                 // This switch is reached only when this was the last running backup (count fell to
                 // 0) and that backup was not cancelled. A failed run still triggers the action.
