@@ -184,7 +184,7 @@ namespace FileSketcheR
         private void BackGroundEvent_Load(object sender, EventArgs e)
         {
             //終了オプションがなし (== - 0)のとき、画面起動時にオプションが表示されないように
-            if (radioButtonSelected == (int)0)
+            if (radioButtonSelected == 0)
             {
                 // radioButtonSelected is static. A window opened while another backup already has
                 // an end option chosen keeps the options visible.
@@ -890,7 +890,7 @@ namespace FileSketcheR
                 }
 
                 Backupinfo info = new Backupinfo();
-                ArrayList excludeFiles = new ArrayList();
+                ArrayList versionFiles = new ArrayList();
 
                 info.FromPath = fromPaths[i];
                 // A version name is the mirrored folder, then the file name, then "_", the current
@@ -914,21 +914,21 @@ namespace FileSketcheR
                 {
                     // Only files named name_????????-????.ext in the destination folder whose
                     // stamp parses are counted as existing versions.
-                    excludeFiles.AddRange(GetGrepFiles(info.FromPath, info.ToPath));
+                    versionFiles.AddRange(GetGrepFiles(info.FromPath, info.ToPath));
 
                     //世代ファイルが無ければ新規バックアップ
-                    if (excludeFiles.Count == 0)
+                    if (versionFiles.Count == 0)
                     {
                         info.BackupFlag = 1;
                     }
                     else
                     {
                         //世代ファイルのリストをソート
-                        excludeFiles.Sort();
+                        versionFiles.Sort();
 
                         info.FromTime = File.GetLastWriteTime(info.FromPath);
                         //ソートで先頭に来た最新の世代ファイルと比べる
-                        info.ToTime = File.GetLastWriteTime(((Grepinfo)excludeFiles[0]).VersionFile);
+                        info.ToTime = File.GetLastWriteTime(((Grepinfo)versionFiles[0]).VersionFile);
                         if (Math.Abs((info.FromTime - info.ToTime).TotalSeconds) >= 2)
                         {
                             info.BackupFlag = 2;
@@ -938,23 +938,23 @@ namespace FileSketcheR
                             info.BackupFlag = 0;
                         }
                         //世代バックアップ数を上回っているやつは消すリストに追加
-                        while (excludeFiles.Count > dataTable.世代バックアップ数)
+                        while (versionFiles.Count > dataTable.世代バックアップ数)
                         {
                             // Versions beyond the limit are queued for deletion from the end of
                             // the sorted list. With a limit of 3 and 5 versions found, two are
                             // queued here before the check below.
-                            DeleteList.Add(((Grepinfo)excludeFiles[excludeFiles.Count - 1]).VersionFile);
-                            excludeFiles.RemoveAt(excludeFiles.Count - 1);
+                            DeleteList.Add(((Grepinfo)versionFiles[versionFiles.Count - 1]).VersionFile);
+                            versionFiles.RemoveAt(versionFiles.Count - 1);
                         }
                         //まだ差分があってファイルが保管数の上限にある時は１足して消すリストに
-                        if (excludeFiles.Count == dataTable.世代バックアップ数 && info.BackupFlag != 0)
+                        if (versionFiles.Count == dataTable.世代バックアップ数 && info.BackupFlag != 0)
                         {
                             // At exactly the limit, one more version is queued when a new one is
                             // about to be written, so the count after the run equals the limit.
                             // With a limit of 3, three versions and a changed source, two are kept
                             // and one new version is added.
-                            DeleteList.Add(((Grepinfo)excludeFiles[excludeFiles.Count - 1]).VersionFile);
-                            excludeFiles.RemoveAt(excludeFiles.Count - 1);
+                            DeleteList.Add(((Grepinfo)versionFiles[versionFiles.Count - 1]).VersionFile);
+                            versionFiles.RemoveAt(versionFiles.Count - 1);
                         }
                     }
                     //--上書き前の退避作業--
@@ -979,18 +979,18 @@ namespace FileSketcheR
 
                 // Console output only. It lists the versions kept and the deletion queue, and has
                 // no effect on the run.
-                if (excludeFiles.Count == 0)
+                if (versionFiles.Count == 0)
                 {
                     Console.WriteLine("[" + i + "]既存で最新:世代ファイルなし");
                 }
                 else
                 {
-                    Console.WriteLine("[" + i + "]既存で最新:" + ((Grepinfo)excludeFiles[0]).VersionFile);
+                    Console.WriteLine("[" + i + "]既存で最新:" + ((Grepinfo)versionFiles[0]).VersionFile);
                 }
                 Console.WriteLine("Flag : " + info.BackupFlag + " (0:何もしない。0以外:バックアップ)");
-                for (int j = 0; j < excludeFiles.Count; j++)
+                for (int j = 0; j < versionFiles.Count; j++)
                 {
-                    Console.WriteLine("   [残される世代リスト" + j + "]" + ((Grepinfo)excludeFiles[j]).VersionFile + " : " + ((Grepinfo)excludeFiles[j]).FileTime);
+                    Console.WriteLine("   [残される世代リスト" + j + "]" + ((Grepinfo)versionFiles[j]).VersionFile + " : " + ((Grepinfo)versionFiles[j]).FileTime);
                 }
                 Console.WriteLine();
             }
@@ -1682,7 +1682,7 @@ namespace FileSketcheR
         private ArrayList GetGrepFiles(string FromPath, string ToPath)
         {
             ArrayList retList = new ArrayList();
-            ArrayList Detector = new ArrayList();
+            ArrayList foundPaths = new ArrayList();
 
             // Only the destination folder is searched, not its subfolders. If the folder does not
             // exist, the exception is swallowed and the file counts as having no versions.
@@ -1691,14 +1691,14 @@ namespace FileSketcheR
                 //該当ファイルと似たようなファイルを探す
                 string[] getFilePath = Directory.GetFiles(Path.GetDirectoryName(ToPath), Path.GetFileNameWithoutExtension(FromPath) + "_????????-????" + Path.GetExtension(FromPath), System.IO.SearchOption.TopDirectoryOnly);
 
-                Detector.AddRange(getFilePath);
+                foundPaths.AddRange(getFilePath);
             }
             catch (Exception)
             {
             }
 
             //残される保管ファイル数のリストを作成
-            for (int number = 0; number < Detector.Count; number++)
+            for (int number = 0; number < foundPaths.Count; number++)
             {
                 Grepinfo info = new Grepinfo();
                 try
@@ -1709,14 +1709,14 @@ namespace FileSketcheR
                         RegexOptions.IgnoreCase
                     );
 
-                    Match pettern = reg.Match(Detector[number].ToString());
+                    Match match = reg.Match(foundPaths[number].ToString());
                     // The first digits-dash-digits run in the full path is parsed. A path with no
                     // match, or with an invalid stamp such as month 13, fails here and is left
                     // out.
-                    info.FileTime = DateTime.ParseExact(pettern.Value, "yyyyMMdd-HHmm",
+                    info.FileTime = DateTime.ParseExact(match.Value, "yyyyMMdd-HHmm",
                                           System.Globalization.DateTimeFormatInfo.InvariantInfo,
                                           System.Globalization.DateTimeStyles.None);
-                    info.VersionFile = Detector[number].ToString();
+                    info.VersionFile = foundPaths[number].ToString();
                 }
                 catch (Exception)
                 {
@@ -1784,17 +1784,17 @@ namespace FileSketcheR
 
             // Returns the last segment of the folder path, or the containing folder's name for a
             // file. Source C:\Data\Work gives Work, so the archive becomes <destination>\Work.zip.
-            string[] aa = { @"\" };
+            string[] separator = { @"\" };
             //渡されたパスがファイルの場合
             if (File.Exists(path))
             {//ファイルのディレクトリ名を取得し、区切り記号で分割する
-                paths = Path.GetDirectoryName(path).Split(aa, StringSplitOptions.RemoveEmptyEntries);
+                paths = Path.GetDirectoryName(path).Split(separator, StringSplitOptions.RemoveEmptyEntries);
             }
             //渡されたパスがディレクトリの場合
             else if (Directory.Exists(path))
             {
                 //渡されたパスを区切り記号で分割する
-                paths = path.Split(aa, StringSplitOptions.RemoveEmptyEntries);
+                paths = path.Split(separator, StringSplitOptions.RemoveEmptyEntries);
             }
             //渡されたパスがファイルでもディレクトリでも無い場合
             else
