@@ -662,13 +662,12 @@ namespace FileSketcheR
                     return;
                 }
 
-                // This is taken at completion, while startingTime is taken at the start. History
-                // is kept newest first and trimmed to HistoryNum. With HistoryNum 5 and 5 entries,
-                // the insert makes 6 and the oldest is removed.
-                string startDate = DateTime.Now.ToString();
+                // History takes the time of completion, while startingTime is taken at the start.
+                // It is kept newest first and trimmed to HistoryNum. With HistoryNum 5 and 5
+                // entries, the insert makes 6 and the oldest is removed.
 
                 //Dateリストに履歴を保存
-                dataTable.履歴.Insert(0, startDate);
+                dataTable.履歴.Insert(0, DateTime.Now.ToString());
 
                 while (dataTable.履歴.Count > Properties.Settings.Default.HistoryNum)
                 {
@@ -1689,9 +1688,7 @@ namespace FileSketcheR
             try
             {
                 //該当ファイルと似たようなファイルを探す
-                string[] getFilePath = Directory.GetFiles(Path.GetDirectoryName(ToPath), Path.GetFileNameWithoutExtension(FromPath) + "_????????-????" + Path.GetExtension(FromPath), System.IO.SearchOption.TopDirectoryOnly);
-
-                foundPaths.AddRange(getFilePath);
+                foundPaths.AddRange(Directory.GetFiles(Path.GetDirectoryName(ToPath), Path.GetFileNameWithoutExtension(FromPath) + "_????????-????" + Path.GetExtension(FromPath), System.IO.SearchOption.TopDirectoryOnly));
             }
             catch (Exception)
             {
