@@ -459,12 +459,12 @@ namespace FileSketcheR
 
                     //Kind 3
                     case "世代管理":
-                        backupList.AddRange(GetBackupInfo2());
+                        backupList.AddRange(GetGenerationBackupInfo());
                         break;
 
                     //Kind 4
                     case "ZIP圧縮":
-                        backupList.AddRange(GetBackupInfo3());
+                        backupList.AddRange(GetZipBackupInfo());
                         break;
 
                     //それ以外の選択をしていたら？
@@ -505,8 +505,8 @@ namespace FileSketcheR
                 //ラジオボタン２あるいは３でもプレビューさせない
                 if (dataTable.プレビュー == true && radioButtonSelected == 0 && !SilentMode)
                 {
-                    // For 世代管理, DeleteList is already filled by GetBackupInfo2, so the preview
-                    // shows the planned deletions together with the copies.
+                    // For 世代管理, DeleteList is already filled by GetGenerationBackupInfo, so the
+                    // preview shows the planned deletions together with the copies.
                     switch (dataTable.モード)
                     {
                         //Kind 1
@@ -563,7 +563,7 @@ namespace FileSketcheR
                             {
                                 // When no source is newer than the existing archive and ZipSetting
                                 // is not 0, the list is emptied before the preview shows it, and
-                                // Backup2 is skipped below.
+                                // ZipBackup is skipped below.
                                 backupList.Clear();
                             }
                             PreviewList PreviewListform_kind4 = new PreviewList(backupList, null, "ZIP圧縮");
@@ -595,7 +595,7 @@ namespace FileSketcheR
                 //バックアップ開始
                 ThisText = "バックアップ中...";
 
-                // ZIP mode uses Backup2. All other modes copy with Backup, where ToPath is the
+                // ZIP mode uses ZipBackup. All other modes copy with Backup, where ToPath is the
                 // mirrored path or the dated version path.
                 switch (dataTable.モード)
                 {
@@ -604,7 +604,7 @@ namespace FileSketcheR
                         //新しいファイルが無ければアーカイブはそのまま残す
                         if (zipBackupFlag)
                         {
-                            BackupErrorList.AddRange(Backup2());
+                            BackupErrorList.AddRange(ZipBackup());
                         }
                         break;
 
@@ -869,7 +869,7 @@ namespace FileSketcheR
         /// 差分チェックその１の世代管理処理も含んだタイプ
         /// </summary>
         /// <returns></returns>
-        private ArrayList GetBackupInfo2()
+        private ArrayList GetGenerationBackupInfo()
         {
             //差分を記録するリスト配列
             ArrayList retList = new ArrayList();
@@ -1006,7 +1006,7 @@ namespace FileSketcheR
         }
 
         //圧縮タイプ
-        private ArrayList GetBackupInfo3()
+        private ArrayList GetZipBackupInfo()
         {
             //差分を記録するリスト配列
             ArrayList retList = new ArrayList();
@@ -1261,7 +1261,7 @@ namespace FileSketcheR
         /// Zip圧縮
         /// </summary>
         /// <returns></returns>
-        private ArrayList Backup2()
+        private ArrayList ZipBackup()
         {
             //バックアップに失敗したパスを記録する配列
             ArrayList retList = new ArrayList();
@@ -1429,7 +1429,7 @@ namespace FileSketcheR
                     return retList;
                 }
 
-                // DeleteList entries are full path strings collected by GetBackupInfo2.
+                // DeleteList entries are full path strings collected by GetGenerationBackupInfo.
                 string info = (string)DeleteList[i];
                 //バックアップに失敗してもスルー
                 try
