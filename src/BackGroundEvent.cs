@@ -101,7 +101,7 @@ namespace FileSketcheR
         private ArrayList MirroringAndDeleteErrorList = new ArrayList();
 
         //Tableの行、<-これがバックアップアイテムそのもの。いろんなデータとかが入っている
-        private DataSet1.DataTable1Row dataTable;
+        private DataSet1.DataTable1Row dataRow;
 
         //内部操作専用変数群
         public static bool allCanceller = false;                     //実行中のすべてのバックアップを中止するフラグ
@@ -167,13 +167,13 @@ namespace FileSketcheR
         /// <summary>
         /// バックアップ画面起動時の処理
         /// </summary>
-        /// <param name="TempTable"></param>
-        public BackGroundEvent(DataSet1.DataTable1Row TempTable)
+        /// <param name="row"></param>
+        public BackGroundEvent(DataSet1.DataTable1Row row)
         {
             InitializeComponent();
 
             //表示するバックアップアイテムの宣言
-            dataTable = TempTable;
+            dataRow = row;
         }
 
         /// <summary>
@@ -201,7 +201,7 @@ namespace FileSketcheR
             if (backgroundWorker1.IsBusy) return;
 
             //フォームの色を決定
-            this.BackColor = dataTable.テーマカラー;
+            this.BackColor = dataRow.テーマカラー;
 
             //タイマーを有効に
             timer1.Enabled = true;
@@ -389,7 +389,7 @@ namespace FileSketcheR
             }
 
             //バックアップ元がネットワーク認証で来る場合の処理
-            if (dataTable.バックアップ元ネットワーク認証)
+            if (dataRow.バックアップ元ネットワーク認証)
             {
                 //構造体の宣言
                 NETRESOURCE resource = new NETRESOURCE();
@@ -402,20 +402,20 @@ namespace FileSketcheR
                 resource.dwDisplayType = 0;
                 resource.dwUsage = 0;
                 resource.lpLocalName = "";
-                resource.lpRemoteName = dataTable.バックアップ元;       //ここが入力すべきパス
+                resource.lpRemoteName = dataRow.バックアップ元;       //ここが入力すべきパス
                 resource.lpProvider = "";
 
                 //接続されていたら解除して再接続する
-                WNetCancelConnection2(dataTable.バックアップ元, 0, true);
+                WNetCancelConnection2(dataRow.バックアップ元, 0, true);
                 //接続を確立する、指定できるのはパスワードとアカウントのみでフリーパスは"null"で指定できる。
                 WNetAddConnection2(ref resource,
-                         dataTable.バックアップ元ネットワーク認証パスワード,
-                         dataTable.バックアップ元ネットワーク認証ユーザー名,
+                         dataRow.バックアップ元ネットワーク認証パスワード,
+                         dataRow.バックアップ元ネットワーク認証ユーザー名,
                          0);
             }
 
             ////ネットワーク認証で来る場合の処理
-            if (dataTable.バックアップ先ネットワーク認証)
+            if (dataRow.バックアップ先ネットワーク認証)
             {
                 //構造体の宣言
                 NETRESOURCE resource = new NETRESOURCE();
@@ -426,26 +426,26 @@ namespace FileSketcheR
                 resource.dwDisplayType = 0;
                 resource.dwUsage = 0;
                 resource.lpLocalName = "";
-                resource.lpRemoteName = dataTable.バックアップ先;
+                resource.lpRemoteName = dataRow.バックアップ先;
                 resource.lpProvider = "";
 
                 //接続されていたら解除して再接続する
-                WNetCancelConnection2(dataTable.バックアップ先, 0, true);
+                WNetCancelConnection2(dataRow.バックアップ先, 0, true);
                 //接続を確立する、指定できるのはパスワードとアカウントのみでフリーパスは"null"で指定できる。
                 WNetAddConnection2(ref resource,
-                         dataTable.バックアップ先ネットワーク認証パスワード,
-                         dataTable.バックアップ先ネットワーク認証ユーザー名,
+                         dataRow.バックアップ先ネットワーク認証パスワード,
+                         dataRow.バックアップ先ネットワーク認証ユーザー名,
                          0);
             }
 
             try
             {
                 //最初の比較を開始
-                ThisText = "「" + dataTable.アイテム名 + "」のバックアップチェック";
+                ThisText = "「" + dataRow.アイテム名 + "」のバックアップチェック";
 
                 // An unknown mode throws NotSupportedException, which the catch below turns into a
                 // FAILURE run.
-                switch (dataTable.モード)
+                switch (dataRow.モード)
                 {
                     //Kind 1
                     case "通常":
@@ -482,9 +482,9 @@ namespace FileSketcheR
                 }
 
                 //差分チェックその２
-                ThisText = "「" + dataTable.アイテム名 + "」のミラーリングチェック";
+                ThisText = "「" + dataRow.アイテム名 + "」のミラーリングチェック";
 
-                switch (dataTable.モード)
+                switch (dataRow.モード)
                 {
                     //Kind 2
                     case "ミラーリング":
@@ -503,17 +503,17 @@ namespace FileSketcheR
                 //自動バックアップ中はプレビューさせない
                 //サイレントモードのときもプレビューさせない
                 //ラジオボタン２あるいは３でもプレビューさせない
-                if (dataTable.プレビュー == true && radioButtonSelected == 0 && !SilentMode)
+                if (dataRow.プレビュー == true && radioButtonSelected == 0 && !SilentMode)
                 {
                     // For 世代管理, DeleteList is already filled by GetGenerationBackupInfo, so the
                     // preview shows the planned deletions together with the copies.
-                    switch (dataTable.モード)
+                    switch (dataRow.モード)
                     {
                         //Kind 1
                         case "通常":
                             //ミラーリングとか世代とかZIP圧縮の比較を含んでいないので、まずは新規バックアップリストから
                             PreviewList PreviewListform_kind1 = new PreviewList(backupList, null, "通常");
-                            PreviewListform_kind1.Text = "「" + dataTable.アイテム名 + "」のプレビュー" + "  -  FileSketcheR";
+                            PreviewListform_kind1.Text = "「" + dataRow.アイテム名 + "」のプレビュー" + "  -  FileSketcheR";
                             PreviewListform_kind1.BackColor = this.BackColor;
                             PreviewListform_kind1.ShowDialog();
                             //ユーザーがキャンセルを押したら処理を中止する
@@ -530,7 +530,7 @@ namespace FileSketcheR
                         case "ミラーリング":
                             //まずは新規バックアップリストから
                             PreviewList PreviewListform_kind2 = new PreviewList(backupList, MirroringList, "ミラーリング");
-                            PreviewListform_kind2.Text = "「" + dataTable.アイテム名 + "」のプレビュー" + "  -  FileSketcheR";
+                            PreviewListform_kind2.Text = "「" + dataRow.アイテム名 + "」のプレビュー" + "  -  FileSketcheR";
                             PreviewListform_kind2.BackColor = this.BackColor;
                             PreviewListform_kind2.ShowDialog();
                             //ユーザーがキャンセルを押したら処理を中止する
@@ -545,7 +545,7 @@ namespace FileSketcheR
                         case "世代管理":
                             //まずは新規バックアップリストから
                             PreviewList PreviewListform_kind3 = new PreviewList(backupList, DeleteList, "世代管理");
-                            PreviewListform_kind3.Text = "「" + dataTable.アイテム名 + "」のプレビュー" + "  -  FileSketcheR";
+                            PreviewListform_kind3.Text = "「" + dataRow.アイテム名 + "」のプレビュー" + "  -  FileSketcheR";
                             PreviewListform_kind3.BackColor = this.BackColor;
                             PreviewListform_kind3.ShowDialog();
                             //ユーザーがキャンセルを押したら処理を中止する
@@ -567,7 +567,7 @@ namespace FileSketcheR
                                 backupList.Clear();
                             }
                             PreviewList PreviewListform_kind4 = new PreviewList(backupList, null, "ZIP圧縮");
-                            PreviewListform_kind4.Text = "「" + dataTable.アイテム名 + "」のプレビュー" + "  -  FileSketcheR";
+                            PreviewListform_kind4.Text = "「" + dataRow.アイテム名 + "」のプレビュー" + "  -  FileSketcheR";
                             PreviewListform_kind4.BackColor = this.BackColor;
                             PreviewListform_kind4.ShowDialog();
                             //ユーザーがキャンセルを押したら処理を中止する
@@ -597,7 +597,7 @@ namespace FileSketcheR
 
                 // ZIP mode uses ZipBackup. All other modes copy with Backup, where ToPath is the
                 // mirrored path or the dated version path.
-                switch (dataTable.モード)
+                switch (dataRow.モード)
                 {
                     //Kind 4
                     case "ZIP圧縮":
@@ -623,7 +623,7 @@ namespace FileSketcheR
                 //ミラーリング開始
                 ThisText = "ミラーリング中...";
 
-                switch (dataTable.モード)
+                switch (dataRow.モード)
                 {
                     //Kind 2
                     case "ミラーリング":
@@ -645,7 +645,7 @@ namespace FileSketcheR
                 //ファイルの整理開始
                 ThisText = "ファイルの整理中...";
 
-                switch (dataTable.モード)
+                switch (dataRow.モード)
                 {
                     //Kind 3
                     case "世代管理":
@@ -667,11 +667,11 @@ namespace FileSketcheR
                 // entries, the insert makes 6 and the oldest is removed.
 
                 //Dateリストに履歴を保存
-                dataTable.履歴.Insert(0, DateTime.Now.ToString());
+                dataRow.履歴.Insert(0, DateTime.Now.ToString());
 
-                while (dataTable.履歴.Count > Properties.Settings.Default.HistoryNum)
+                while (dataRow.履歴.Count > Properties.Settings.Default.HistoryNum)
                 {
-                    dataTable.履歴.RemoveAt(dataTable.履歴.Count - 1);
+                    dataRow.履歴.RemoveAt(dataRow.履歴.Count - 1);
                 }
                 
                 //Flag State : "Stable"
@@ -684,11 +684,11 @@ namespace FileSketcheR
             catch (Exception)
             {
                 //バックアップ途中でエラーが出たら、自動バックアップ設定中であれば停止させる
-                if (dataTable.自動バックアップ)
+                if (dataRow.自動バックアップ)
                 {
                     // Any exception in the run turns auto backup off for this item, and the main
                     // window is refreshed to show it.
-                    dataTable.自動バックアップ = false;
+                    dataRow.自動バックアップ = false;
                     Form1.Form1Instance.RefreshAll();
                 }
                 //Flag State : "error"
@@ -715,21 +715,21 @@ namespace FileSketcheR
             if (flag != 0)
             {
                 //ここからログ作成
-                log1 = "Item Name     : " + dataTable.アイテム名 + "\r\n" + "Mode          : " + dataTable.モード + "\r\n";
+                log1 = "Item Name     : " + dataRow.アイテム名 + "\r\n" + "Mode          : " + dataRow.モード + "\r\n";
 
                 //自動バックアップ可否によって内容を変える
-                if (dataTable.自動バックアップ == false)
+                if (dataRow.自動バックアップ == false)
                 {
                     log1 += "Auto Backup   : 無効" + "\r\n";
                 }
                 else
                 {
-                    log1 += "Auto Backup   : " + dataTable.自動バックアップ間隔 + dataTable.自動バックアップ単位 + "\r\n";
+                    log1 += "Auto Backup   : " + dataRow.自動バックアップ間隔 + dataRow.自動バックアップ単位 + "\r\n";
                 }
 
                 log1 +=
-                          "From          : " + dataTable.バックアップ元 + "\r\n"
-                        + "To            : " + dataTable.バックアップ先 + "\r\n"
+                          "From          : " + dataRow.バックアップ元 + "\r\n"
+                        + "To            : " + dataRow.バックアップ先 + "\r\n"
                         + "Starting Time : " + startingTime + "\r\n"
                         + "Finish Time   : " + System.DateTime.Now + "\r\n";
 
@@ -795,7 +795,7 @@ namespace FileSketcheR
             backgroundWorker1.ReportProgress(0, "");
 
             //該当パスのファイル一覧を取得
-            string[] fromPaths = Directory.GetFiles(dataTable.バックアップ元, "*", System.IO.SearchOption.AllDirectories);
+            string[] fromPaths = Directory.GetFiles(dataRow.バックアップ元, "*", System.IO.SearchOption.AllDirectories);
             for (int i = 0; i < fromPaths.Length; i++)
             {
                 // A cancel from this window or the static allCanceller returns the partial list
@@ -813,12 +813,12 @@ namespace FileSketcheR
                 info.FromPath = fromPaths[i];
                 // The destination keeps the source's relative layout. With source C:\Data and
                 // destination D:\Bk, C:\Data\a\b.txt maps to D:\Bk\a\b.txt.
-                info.ToPath = fromPaths[i].Replace(dataTable.バックアップ元, dataTable.バックアップ先);
+                info.ToPath = fromPaths[i].Replace(dataRow.バックアップ元, dataRow.バックアップ先);
                 //プログレスバー操作
                 backgroundWorker1.ReportProgress(((i + 1) * 100 / (fromPaths.Length)), fromPaths[i]);
 
                 //バックアップ除外対象か、システムファイル
-                if (ExcludeCheck(info.FromPath, dataTable.除外パス) ||
+                if (ExcludeCheck(info.FromPath, dataRow.除外パス) ||
                     ((File.GetAttributes(info.FromPath) & FileAttributes.System) == FileAttributes.System))
                 {
                     // Excluded paths and files with the System attribute are never copied.
@@ -878,7 +878,7 @@ namespace FileSketcheR
             backgroundWorker1.ReportProgress(0, "");
 
             //該当パスのファイル一覧を取得
-            string[] fromPaths = Directory.GetFiles(dataTable.バックアップ元, "*", System.IO.SearchOption.AllDirectories);
+            string[] fromPaths = Directory.GetFiles(dataRow.バックアップ元, "*", System.IO.SearchOption.AllDirectories);
             for (int i = 0; i < fromPaths.Length; i++)
             {
                 if (backgroundWorker1.CancellationPending || allCanceller)
@@ -896,13 +896,13 @@ namespace FileSketcheR
                 // time as yyyyMMdd-HHmm, and the extension, giving report_yyyyMMdd-HHmm.docx. Two
                 // runs in the same minute produce the same name, and the overwriting copy replaces
                 // the earlier version.
-                info.ToPath = Path.GetDirectoryName(fromPaths[i].Replace(dataTable.バックアップ元, dataTable.バックアップ先)) + "\\" + Path.GetFileNameWithoutExtension(fromPaths[i]) + "_" + System.DateTime.Now.ToString("yyyyMMdd-HHmm") + Path.GetExtension(fromPaths[i]);
+                info.ToPath = Path.GetDirectoryName(fromPaths[i].Replace(dataRow.バックアップ元, dataRow.バックアップ先)) + "\\" + Path.GetFileNameWithoutExtension(fromPaths[i]) + "_" + System.DateTime.Now.ToString("yyyyMMdd-HHmm") + Path.GetExtension(fromPaths[i]);
 
                 //プログレスバー操作
                 backgroundWorker1.ReportProgress(((i + 1) * 100 / (fromPaths.Length)), fromPaths[i]);
 
                 //バックアップ除外対象か、システムファイル
-                if (ExcludeCheck(info.FromPath, dataTable.除外パス) ||
+                if (ExcludeCheck(info.FromPath, dataRow.除外パス) ||
                     ((File.GetAttributes(info.FromPath) & FileAttributes.System) == FileAttributes.System))
                 {
                     info.BackupFlag = 0;
@@ -937,7 +937,7 @@ namespace FileSketcheR
                             info.BackupFlag = 0;
                         }
                         //世代バックアップ数を上回っているやつは消すリストに追加
-                        while (versionFiles.Count > dataTable.世代バックアップ数)
+                        while (versionFiles.Count > dataRow.世代バックアップ数)
                         {
                             // Versions beyond the limit are queued for deletion from the end of
                             // the sorted list. With a limit of 3 and 5 versions found, two are
@@ -946,7 +946,7 @@ namespace FileSketcheR
                             versionFiles.RemoveAt(versionFiles.Count - 1);
                         }
                         //まだ差分があってファイルが保管数の上限にある時は１足して消すリストに
-                        if (versionFiles.Count == dataTable.世代バックアップ数 && info.BackupFlag != 0)
+                        if (versionFiles.Count == dataRow.世代バックアップ数 && info.BackupFlag != 0)
                         {
                             // At exactly the limit, one more version is queued when a new one is
                             // about to be written, so the count after the run equals the limit.
@@ -960,7 +960,7 @@ namespace FileSketcheR
 
 
                     //ファイル通常バックアップパス
-                    string MaeFilePath = fromPaths[i].Replace(dataTable.バックアップ元, dataTable.バックアップ先);
+                    string MaeFilePath = fromPaths[i].Replace(dataRow.バックアップ元, dataRow.バックアップ先);
 
                     // The plain copy at the mirrored path is queued for deletion, so only dated
                     // versions remain in this mode.
@@ -1012,7 +1012,7 @@ namespace FileSketcheR
             ArrayList retList = new ArrayList();
 
             //Zip用ファイル
-            ToZipFile = dataTable.バックアップ先 + "\\" + getParentFolderName(dataTable.バックアップ元) + ".zip";
+            ToZipFile = dataRow.バックアップ先 + "\\" + getParentFolderName(dataRow.バックアップ元) + ".zip";
 
             //圧縮最終更新タイムスタンプ用
             DateTime ExZipDate = DateTime.MinValue;
@@ -1032,7 +1032,7 @@ namespace FileSketcheR
             }
 
             //該当パスのファイル一覧を取得
-            string[] fromPaths = Directory.GetFiles(dataTable.バックアップ元, "*", System.IO.SearchOption.AllDirectories);
+            string[] fromPaths = Directory.GetFiles(dataRow.バックアップ元, "*", System.IO.SearchOption.AllDirectories);
             for (int i = 0; i < fromPaths.Length; i++)
             {
                 if (backgroundWorker1.CancellationPending || allCanceller)
@@ -1047,14 +1047,14 @@ namespace FileSketcheR
                 // In ZIP mode, ToPath is the file's folder inside the archive, relative to the
                 // source root. C:\Data\a\b.txt with source C:\Data gives "a", and a file directly
                 // in the source gives "", which is the archive root.
-                info.ToPath = Path.GetDirectoryName(fromPaths[i]).Replace(dataTable.バックアップ元, "").TrimStart('\\');
+                info.ToPath = Path.GetDirectoryName(fromPaths[i]).Replace(dataRow.バックアップ元, "").TrimStart('\\');
 
                 Console.WriteLine(info.ToPath + "(" + info.FromPath + ")");
                 //プログレスバー操作
                 backgroundWorker1.ReportProgress(((i + 1) * 100 / (fromPaths.Length)), fromPaths[i]);
 
                 //バックアップ除外対象か、システムファイル
-                if (ExcludeCheck(info.FromPath, dataTable.除外パス) ||
+                if (ExcludeCheck(info.FromPath, dataRow.除外パス) ||
                     ((File.GetAttributes(info.FromPath) & FileAttributes.System) == FileAttributes.System))
                 {
                     info.BackupFlag = 0;
@@ -1107,10 +1107,10 @@ namespace FileSketcheR
             backgroundWorker1.ReportProgress(0, "");
 
             //該当パスのファイル一覧を取得
-            string[] toFiles = Directory.GetFiles(dataTable.バックアップ先, "*", System.IO.SearchOption.AllDirectories);
+            string[] toFiles = Directory.GetFiles(dataRow.バックアップ先, "*", System.IO.SearchOption.AllDirectories);
             // Files and folders share one progress scale. With 6 files and 4 folders, the 3rd file
             // reports 30 and the 2nd folder reports (6 + 2) * 100 / 10 = 80.
-            string[] toFolders = Directory.GetDirectories(dataTable.バックアップ先, "*", System.IO.SearchOption.AllDirectories);
+            string[] toFolders = Directory.GetDirectories(dataRow.バックアップ先, "*", System.IO.SearchOption.AllDirectories);
 
             //ファイルチェック開始
             for (int i = 0; i < toFiles.Length; i++)
@@ -1141,7 +1141,7 @@ namespace FileSketcheR
                 {
                     // The destination path is mapped back to the source by swapping the two roots.
                     // An entry is removed only when no matching source exists.
-                    string fromPath = info.Path.Replace(dataTable.バックアップ先, dataTable.バックアップ元);
+                    string fromPath = info.Path.Replace(dataRow.バックアップ先, dataRow.バックアップ元);
                     if (!File.Exists(fromPath))
                     {
                         info.MirroringFlag = 1;
@@ -1176,7 +1176,7 @@ namespace FileSketcheR
                 backgroundWorker1.ReportProgress(((i + toFiles.Length + 1) * 100 / (toFiles.Length + toFolders.Length)), toFolders[i]);
 
                 //該当するファイルが無い
-                string fromPath = info.Path.Replace(dataTable.バックアップ先, dataTable.バックアップ元);
+                string fromPath = info.Path.Replace(dataRow.バックアップ先, dataRow.バックアップ元);
                 // A destination folder whose source folder is gone is queued and later deleted
                 // with everything under it.
                 if (!Directory.Exists(fromPath))
@@ -1548,12 +1548,12 @@ namespace FileSketcheR
             {
                 // A failure result is shown even in SilentMode and when 結果画面 is off.
                 Result3 resultForm = new Result3();
-                resultForm.Text = "「" + dataTable.アイテム名 + "」" + "\r\n" + "のバックアップ結果" + " - FileSketcheR";
+                resultForm.Text = "「" + dataRow.アイテム名 + "」" + "\r\n" + "のバックアップ結果" + " - FileSketcheR";
                 resultForm.BackColor = this.BackColor;
                 resultForm.Show();
             }
             //Flag State         : "cancel" or "stable"
-            else if (dataTable.結果画面 && !SilentMode)
+            else if (dataRow.結果画面 && !SilentMode)
             {
                 //処理の終了方法で分岐
                 switch (stateFlag)
@@ -1570,14 +1570,14 @@ namespace FileSketcheR
                         if (BackupErrorList.Count == 0 && MirroringAndDeleteErrorList.Count == 0)
                         {
                             Result2 resultForm = new Result2();
-                            resultForm.Text = "「" + dataTable.アイテム名 + "」" + "\r\n" + "のバックアップ結果" + " - FileSketcheR";
+                            resultForm.Text = "「" + dataRow.アイテム名 + "」" + "\r\n" + "のバックアップ結果" + " - FileSketcheR";
                             resultForm.BackColor = this.BackColor;
                             resultForm.Show();
                         }
                         else
                         {
                             Result result = new Result(BackupErrorList, MirroringAndDeleteErrorList);
-                            result.Text = "「" + dataTable.アイテム名 + "」" + "\r\n" + "のバックアップ結果" + " - FileSketcheR";
+                            result.Text = "「" + dataRow.アイテム名 + "」" + "\r\n" + "のバックアップ結果" + " - FileSketcheR";
                             result.BackColor = this.BackColor;
                             result.Show();
                         }
@@ -1594,15 +1594,15 @@ namespace FileSketcheR
             writingLog();
 
             //接続されていたら解除する
-            if (dataTable.バックアップ元ネットワーク認証)
+            if (dataRow.バックアップ元ネットワーク認証)
             {
                 // Connections opened in DoWork for authenticated shares are dropped after the log
                 // has been written.
-                WNetCancelConnection2(dataTable.バックアップ元, 0, true);
+                WNetCancelConnection2(dataRow.バックアップ元, 0, true);
             }
-            if (dataTable.バックアップ先ネットワーク認証)
+            if (dataRow.バックアップ先ネットワーク認証)
             {
-                WNetCancelConnection2(dataTable.バックアップ先, 0, true);
+                WNetCancelConnection2(dataRow.バックアップ先, 0, true);
             }
 
             //タイマーを止めてアイコンと表示を元に戻す
